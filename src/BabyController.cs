@@ -104,8 +104,8 @@ public class BabyController : MonoBehaviour {
 	private void Update () {
 
 
-		// Any state other than START freezes the baby in place. WINLOSE also hides it.
-		if(this.gameManager.getGameState () != GameManager.GAMESTATE.START){
+		// Any state other than PLAYING freezes the baby in place. WINLOSE also hides it.
+		if(this.gameManager.getGameState () != GameManager.GAMESTATE.PLAYING){
 			this.isstop = true;
 			if(this.gameManager.getGameState() == GameManager.GAMESTATE.WINLOSE){
 				this.gameObject.SetActive(false);

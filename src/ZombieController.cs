@@ -170,11 +170,11 @@ public class ZombieController : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Outside PLAING the zombie freezes. On WINLOSE it is also deactivated, so none remain on the
+	/// Outside PLAYING the zombie freezes. On WINLOSE it is also deactivated, so none remain on the
 	/// result screen.
 	/// </summary>
 	void Update () {		
-		if(gameManager.getGameState()!=GameManager.GAMESTATE.PLAING)
+		if(gameManager.getGameState()!=GameManager.GAMESTATE.PLAYING)
 		{
 			isstop = true;
 			if(gameManager.getGameState() == GameManager.GAMESTATE.WINLOSE)
