@@ -338,8 +338,8 @@ public class GameManager : MonoBehaviour
         {
             finalwave.SetActive(true);
         }
-        // Int Range excludes its upper bound, so r falls in 1 to 38.
-        int r = UnityEngine.Random.Range(1, 39);
+        // Int Range excludes its upper bound, so r falls in 1 to 39, one value a formation.
+        int r = UnityEngine.Random.Range(1, 40);
         // c is 2 minus 1, 2 or 3, so the centre column is 1, 0 or -1 times sc. With sc = 1 and the
         // ±2 offsets below, members land between x = -3 and x = 3.
         int c = 2 - UnityEngine.Random.Range(1, 4);

@@ -21,10 +21,9 @@ public class NumberController : MonoBehaviour {
 	{
 		Vector3 totalPos = new Vector3(0f,0f,0f);
 		int number = numm;
-		// Values above the seven-digit limit clamp to exactly 9000000, so 9500000 shows as
-		// 9000000.
-		if(number >= 9000000)
-			number = 9000000;
+		// Values above the seven-digit limit clamp to 9999999; 9500000 still shows as 9500000.
+		if(number > 9999999)
+			number = 9999999;
 		// Splits the number into place values. For example, 40213 gives uint5=4, uint4=0, uint3=2,
 		// uint2=1 and uint1=3.
 		int uint7 = number/1000000;
