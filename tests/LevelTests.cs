@@ -15,6 +15,9 @@ public class LevelTests {
 		Assert.Equal("718,624", Play.At(Play.Find("Bomb").transform.position));
 		Assert.Equal("718,524", Play.At(Play.Find("Spray").transform.position));
 		Assert.Equal("50,984", Play.At(Play.Find("PauseBtn").transform.position));
+		Assert.Equal("184,994", Play.At(Play.Find("LevelNumber").transform.position));
+		Assert.Equal("384,994", Play.At(Play.Find("Score").transform.position));
+		Assert.Equal("688,994", Play.At(Play.Find("NumWave").transform.position));
 	}
 
 	[Fact]

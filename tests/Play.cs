@@ -47,15 +47,23 @@ static class Play {
 		});
 	}
 
+	/// <summary>
+	/// Returns what the action printed; a script's exception (printed to standard error) fails.
+	/// </summary>
 	static string Run(Action action) {
 		TextWriter console = Console.Out;
+		TextWriter error = Console.Error;
 		StringWriter output = new StringWriter();
+		StringWriter errors = new StringWriter();
 		Console.SetOut(output);
+		Console.SetError(errors);
 		try {
 			action();
 		} finally {
 			Console.SetOut(console);
+			Console.SetError(error);
 		}
+		Assert.Equal("", errors.ToString());
 		return output.ToString();
 	}
 
@@ -85,7 +93,7 @@ static class Play {
 	/// </summary>
 	public static string Label(GameObject go) {
 		Transform label = go.transform.FindChild("New Game Object");
-		return string.Concat(label.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name.Replace("(Clone)", "")));
+		return string.Concat(Engine.All().Where(g => g.transform.parent == label && g.activeSelf).Select(g => g.name.Replace("(Clone)", "")));
 	}
 
 	/// <summary>

@@ -69,11 +69,6 @@ namespace UnityEngine {
 			Save();
 		}
 
-		public static void DeleteAll() {
-			Values().Clear();
-			Save();
-		}
-
 		static void Save() {
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, int> pair in values) {

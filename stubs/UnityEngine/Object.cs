@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine (not Unity): objects, components and transforms, with only the
 // members that the game's scripts and the player call.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -147,7 +146,7 @@ namespace UnityEngine {
 	/// <summary>
 	/// No rotation: position (world) = parent position + parent's world scale * localPosition.
 	/// </summary>
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
@@ -197,10 +196,6 @@ namespace UnityEngine {
 				}
 			}
 			return null;
-		}
-
-		public IEnumerator GetEnumerator() {
-			return children.GetEnumerator();
 		}
 	}
 }
