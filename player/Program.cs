@@ -114,7 +114,6 @@ public static class Game {
 		if (release.HasValue && Physics.Raycast(Camera.main.ScreenPointToRay(release.Value), out hit, 100)) {
 			hit.transform.gameObject.SendMessage("OnClick");
 		}
-		Input.touches = new Touch[0];
 		string scene = Engine.EndFrame();
 		if (scene != null) {
 			Console.WriteLine("scene " + scene);

@@ -9,7 +9,7 @@ public class LevelTests {
 		Assert.Equal("20", Play.Label(Play.Find("LevelNumber")));
 		Assert.Equal("40", Play.Label(Play.Find("Score")));
 		Assert.True(Play.Active("Background/bg2"));
-		Assert.Single(Engine.All().Where(g => g.name.StartsWith("bg") && g.activeInHierarchy));
+		Assert.Single(Engine.All(), g => g.name.StartsWith("bg") && g.activeInHierarchy);
 		Assert.Equal(new[] {"618,944", "668,944", "718,944"}, Engine.All().Where(g => g.name == "Heart(Clone)").Select(g => Play.At(g.transform.position)));
 		Assert.Equal("718,724", Play.At(Play.Find("Voltaire").transform.position));
 		Assert.Equal("718,624", Play.At(Play.Find("Bomb").transform.position));
