@@ -131,12 +131,7 @@ public static class Game {
 		if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y)) {
 			return new Vector3(x, y, 0);
 		}
-		GameObject found = GameObject.Find(target);
-		foreach (GameObject go in Engine.All()) {
-			if (found == null && go.activeInHierarchy && go.tag == target) {
-				found = go;
-			}
-		}
+		GameObject found = GameObject.Find(target) ?? Engine.All().Find(go => go.activeInHierarchy && go.tag == target);
 		if (found == null) {
 			Console.WriteLine("no active object named or tagged " + target);
 			return null;

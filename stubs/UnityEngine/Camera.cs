@@ -18,12 +18,8 @@ namespace UnityEngine {
 		/// </summary>
 		public static Camera main {
 			get {
-				foreach (GameObject go in Engine.All()) {
-					if (go.activeInHierarchy && go.tag == "MainCamera" && go.GetComponent<Camera>() != null) {
-						return go.GetComponent<Camera>();
-					}
-				}
-				return null;
+				GameObject camera = Engine.All().Find(go => go.activeInHierarchy && go.tag == "MainCamera" && go.GetComponent<Camera>() != null);
+				return camera == null ? null : camera.GetComponent<Camera>();
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace UnityEngine {
 	public static class Engine {
 		internal static readonly List<GameObject> roots = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static int quiet;
 		internal static string pending;
 
@@ -127,11 +127,10 @@ namespace UnityEngine {
 		/// </summary>
 		internal static void Call(MonoBehaviour b, string method) {
 			Type type = b.GetType();
-			string key = type.FullName + "." + method;
 			MethodInfo m;
-			if (!methods.TryGetValue(key, out m)) {
+			if (!methods.TryGetValue((type, method), out m)) {
 				m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-				methods[key] = m;
+				methods[(type, method)] = m;
 			}
 			if (m == null) {
 				return;
