@@ -117,18 +117,20 @@ public class Bomb : MonoBehaviour {
 
 	
 	/// <summary>
-	/// isonfire is set only when stock was positive before the change. A result below zero is
-	/// clamped to 0.
+	/// Only spending (po below zero) from a positive stock sets isonfire and shows the blast; a
+	/// purchase changes the stock alone. A result below zero is clamped to 0.
 	/// </summary>
 	private void addPower(int po){
-		if(power > 0){
+		if(power > 0 && po < 0){
 			this.isonfire = true;
 		}
 		power += po;
 		if(power < 0){
 			power = 0;
 		}
-		setFire(power > 0);
+		if(po < 0){
+			setFire(isonfire);
+		}
 	}
 
 	public void buyPower(int po){

@@ -67,10 +67,13 @@ public class Button : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Holding the mouse shows the pressed image, but nothing here restores the normal one after
-	/// release.
+	/// Holding the mouse shows the pressed image; releasing it restores the normal one.
 	/// </summary>
 	void selection(){
+		if (Input.GetKeyUp(KeyCode.Mouse0)) {
+			normal.SetActive(true);
+			pressed.SetActive(false);
+		}
 		if (Input.GetKey(KeyCode.Mouse0)) {
 			startPos = Input.mousePosition;
 			//RayCastを飛ばす

@@ -1574,12 +1574,15 @@ public class GameManager : MonoBehaviour
     }
     /// <summary>
     /// Ends the round. It shows a top banner 150*sc px tall (300 px at sc = 2), switches to WINLOSE
-    /// so Update stops its timing, and shows the win or lose panel. A new banner is created on
-    /// every call.
+    /// so Update stops its timing, and shows the win or lose panel. The banner is created on the
+    /// first call and shown again on later ones.
     /// </summary>
     public void showWin(bool iswin)
     {
-        banner = revmob.CreateBanner((RevMob.Position)RevMob.Position.TOP, 0, 0, Screen.width, (int)(150f*sc));
+        if (banner == null)
+        {
+            banner = revmob.CreateBanner((RevMob.Position)RevMob.Position.TOP, 0, 0, Screen.width, (int)(150f*sc));
+        }
         banner.Show();
         this.state = GAMESTATE.WINLOSE;
         if (iswin)
@@ -1596,7 +1599,10 @@ public class GameManager : MonoBehaviour
             this.win.SetActive(true);
             this.loose.SetActive(false);
 
-            soundsource.PlayOneShot(winsound);
+            if (issoundon == 2)
+            {
+                soundsource.PlayOneShot(winsound);
+            }
 
 
         }
@@ -1604,19 +1610,26 @@ public class GameManager : MonoBehaviour
         {
             this.win.SetActive(false);
             this.loose.SetActive(true);
-            soundsource.PlayOneShot(lostsound);
+            if (issoundon == 2)
+            {
+                soundsource.PlayOneShot(lostsound);
+            }
         }
     }
 
     /// <summary>
-    /// Unlike showPause this has no state check. It sets PLAYING from any state and puts the tool
-    /// back to FINGER.
+    /// Unlike showPause this has no state check. It sets PLAYING from any state, puts the tool
+    /// back to FINGER and hides the banner that pause showed.
     /// </summary>
     public void doResume()
     {
         pauseMenu.SetActive(false);
         this.state = GAMESTATE.PLAYING;
         this.tool = TOOLSTATE.FINGER;
+        if (banner != null)
+        {
+            banner.Hide();
+        }
     }
 
     void Update()
@@ -1633,12 +1646,12 @@ public class GameManager : MonoBehaviour
 
         // Exact match on 100 works because isloose and iswin are set together with time = 0. The
         // end screen appears 100 frames after the result. showWin then leaves PLAYING, so this
-        // fires only once.
+        // fires only once. A loss after the win countdown began shares the counter: the loss shows.
         if (this.isloose && time == 100)
         {
             this.showWin(false);
         }
-        if (this.iswin && time == 100)
+        else if (this.iswin && time == 100)
         {
             this.showWin(true);
         }
@@ -1732,7 +1745,7 @@ public class GameManager : MonoBehaviour
         this.tool = TOOLSTATE.FINGER;
 
         numwave.SetActive(true);
-        numwave.GetComponent<NumWave>().setNumwave(numofwaves);
+        numwave.GetComponent<NumWave>().setNumwave(numofwaves - wave);
 
         if (banner != null)
         {
@@ -1939,7 +1952,8 @@ public class GameManager : MonoBehaviour
 
     /// <summary>
     /// Mouse path. GetKey stays true while the button is held, so this runs every such frame rather
-    /// than once per click. It scores zombies whatever the tool and ignores babies.
+    /// than once per click; RateBtn acts only in the frame of the press. It scores zombies whatever
+    /// the tool and ignores babies.
     /// </summary>
     private void selection()
     {
@@ -1995,7 +2009,7 @@ public class GameManager : MonoBehaviour
                     }
 
                 }
-                if (hit.transform.name.Equals("RateBtn"))
+                if (hit.transform.name.Equals("RateBtn") && Input.GetKeyDown(KeyCode.Mouse0))
                 {
                     if (issoundon == 2)
                     {

@@ -179,8 +179,12 @@ public class NodeController : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Acts once a mouse press, and not for the mouse that a touch device makes of a touch, which
+	/// doTouch has already taken.
+	/// </summary>
 	void selection() {
-		if (Input.GetKey (KeyCode.Mouse0)) 
+		if (Input.GetKeyDown (KeyCode.Mouse0) && Input.touchCount == 0) 
 		{
 			
 			startPos = Input.mousePosition;

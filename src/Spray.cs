@@ -94,12 +94,13 @@ public class Spray : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// isonfire is decided from the count before the change. Spending the last use therefore still
-	/// marks the spray active.
+	/// When spending (po below zero), isonfire is decided from the count before the change.
+	/// Spending the last use therefore still marks the spray active and shows it; a purchase
+	/// changes the count alone.
 	/// </summary>
 	private void addPower(int po)
 	{
-		if(power >0 )
+		if(power >0 && po<0)
 		{
 			isonfire = true;
 		}
@@ -108,7 +109,10 @@ public class Spray : MonoBehaviour {
 		{
 			power = 0;
 		}
-		setFire (power>0);
+		if(po<0)
+		{
+			setFire (isonfire);
+		}
 	}
 	
 	public void buyPower(int po)

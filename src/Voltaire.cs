@@ -93,12 +93,12 @@ public class Voltaire : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// isonfire follows the count before the change, so spending the last use still turns the line
-	/// on.
+	/// When spending (po below zero), isonfire follows the count before the change, so spending the
+	/// last use still turns the line on; a purchase changes the count and its icon state alone.
 	/// </summary>
 	private void addPower(int po)
 	{
-		if(power>0)
+		if(power>0 && po<0)
 		{
 			isonfire = true;
 		}
@@ -115,7 +115,10 @@ public class Voltaire : MonoBehaviour {
 		}else if (power<=0){
 			anim.GetComponent<Animator>().SetInteger("electricstate", 1);
 		}
-		setFire(power>0);
+		if(po<0)
+		{
+			setFire(isonfire);
+		}
 
 	}
 
@@ -125,10 +128,15 @@ public class Voltaire : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Costs one use when any remain. Resetting time restarts the 50-frame kill window.
+	/// Costs one use when any remain. Resetting time restarts the 50-frame kill window. A fire while
+	/// the line is on is ignored.
 	/// </summary>
 	public void doFire()
 	{
+		if(isonfire)
+		{
+			return;
+		}
 		time = 0;
 		setFire(power>0);
 
@@ -243,7 +251,8 @@ public class Voltaire : MonoBehaviour {
 
 
 	private void selection() {
-		// While the right mouse button is held, this fires once per frame at the cursor height.
+		// While the right mouse button is held, the line follows the cursor height; it fires again
+		// only once the last fire has ended.
 		if (Input.GetKey(KeyCode.Mouse1)) {						
 			startPos = Input.mousePosition;
 			Vector3 p = Camera.main.ScreenToWorldPoint(new Vector3(startPos.x,startPos.y, 0));

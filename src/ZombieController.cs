@@ -171,16 +171,19 @@ public class ZombieController : MonoBehaviour {
 	
 	/// <summary>
 	/// Outside PLAYING the zombie freezes. On WINLOSE it is also deactivated, so none remain on the
-	/// result screen.
+	/// result screen. setPause(true) freezes it until setPause(false).
 	/// </summary>
 	void Update () {		
 		if(gameManager.getGameState()!=GameManager.GAMESTATE.PLAYING)
 		{
-			isstop = true;
 			if(gameManager.getGameState() == GameManager.GAMESTATE.WINLOSE)
 			{
 				gameObject.SetActive(false);
 			}
+			return;
+		}
+		if(isstop)
+		{
 			return;
 		}
 		time++;

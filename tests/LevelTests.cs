@@ -79,7 +79,7 @@ public class LevelTests {
 
 	[Fact]
 	public void ZombiesPastTheBottomCostHeartsAndTheLastHeartLosesTheRound() {
-		Play.Open("level", 3);
+		Play.Open("level", 3, "issound=2");
 		GameObject[] hearts = Engine.All().Where(g => g.name == "Heart(Clone)").ToArray();
 		int frames = 0;
 		while (Round.Manager.getHealth() == 3) {
@@ -126,6 +126,21 @@ public class LevelTests {
 		Assert.True(Play.Active("FinalWave"));
 		Play.Do("wait 41");
 		Assert.Equal(health, new[] {"Win/star1", "Win/star2", "Win/star3"}.Count(Play.Active));
+
+		// The last formation is cleared, then the last heart goes before the win shows: a loss.
+		Play.Open("level", 18);
+		while (!Play.Active("FinalWave") || Round.Active("Zombie").Count > 0) {
+			Round.TapZombies();
+			Play.Do("wait 1");
+		}
+		Play.Do("wait 2");
+		while (Round.Manager.getHealth() > 0) {
+			Round.Manager.updateHealth();
+		}
+		Round.FramesUntil("Loose", 120);
+		Assert.True(Play.Active("Loose"));
+		Assert.False(Play.Active("Win"));
+		Assert.Null(Play.Saved("NODESTATE_2"));
 	}
 
 	[Fact]
@@ -158,7 +173,7 @@ public class LevelTests {
 		Assert.False(Play.Active("Win"));
 		Assert.Equal(GameManager.GAMESTATE.PLAYING, Round.Manager.getGameState());
 		Assert.Equal(3, Round.Manager.getHealth());
-		Assert.Equal("6", Play.Label(Play.Find("NumWave")));
+		Assert.Equal("5", Play.Label(Play.Find("NumWave")));
 
 		Round.Manager.showWin(true);
 		Assert.Contains("scene map", Play.Do("tap Mapbtn"));
@@ -190,7 +205,7 @@ public class LevelTests {
 		Assert.DoesNotContain("scene", Play.Do("tap Nextbtn"));
 		Assert.False(Play.Active("Win"));
 		Assert.Equal(GameManager.GAMESTATE.PLAYING, Round.Manager.getGameState());
-		Assert.Equal("99", Play.Label(Play.Find("NumWave")));
+		Assert.Equal("98", Play.Label(Play.Find("NumWave")));
 
 		Round.Manager.showWin(true);
 		Assert.Contains("scene menu", Play.Do("tap Mapbtn"));

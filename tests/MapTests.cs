@@ -45,7 +45,7 @@ public class MapTests {
 		Assert.Equal(3, Play.Saved("SELECTED_LEVEL"));
 
 		Play.Open("map", 1, "NODESTATE_2=3");
-		Assert.DoesNotContain("scene", Play.Do("click NODE_2"));
+		Assert.DoesNotContain("scene", Play.Hold(Play.Find("NODE_2").transform.position, KeyCode.Mouse0, 3) + Play.Do("wait 1"));
 		Assert.Equal("Selected", Play.Find("Selector").transform.parent.name);
 		Assert.Contains("scene shop", Play.Do("click Selected"));
 		Assert.Equal(2, Play.Saved("SELECTED_LEVEL"));

@@ -63,7 +63,8 @@ public class MenuTests {
 	[Fact]
 	public void ButtonShowsPressedUntilATouchEnds() {
 		Play.Start();
-		Play.Do("wait 500", "click PlayBtn");
+		Play.Do("wait 500");
+		Play.Hold(Play.Find("PlayBtn").transform.position, KeyCode.Mouse0, 1);
 		Assert.True(Play.Active("PlayBtn/pressed"));
 		Assert.False(Play.Active("PlayBtn/normal"));
 		Play.Do("tap 20,20");

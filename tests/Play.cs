@@ -68,6 +68,20 @@ static class Play {
 	}
 
 	/// <summary>
+	/// Holds a mouse button at a world point for frames frames, then lets it go (the release is seen
+	/// in the next frame); returns what was printed.
+	/// </summary>
+	public static string Hold(Vector3 world, KeyCode key, int frames) {
+		Input.mousePosition = Camera.main.WorldToScreenPoint(world);
+		Input.keysHeld.Add(key);
+		try {
+			return Do("wait " + frames);
+		} finally {
+			Input.keysHeld.Remove(key);
+		}
+	}
+
+	/// <summary>
 	/// A value of the saves file (null when it is not there).
 	/// </summary>
 	public static int? Saved(string key) {

@@ -49,7 +49,7 @@ public class ShopTests {
 		Assert.Equal(new byte[] {0x89, (byte)'P', (byte)'N', (byte)'G'}, File.ReadAllBytes(pngs[0])[..4]);
 		Assert.Contains("java android.content.Intent.setAction(android.content.Intent.ACTION_SEND)", output);
 		Assert.Contains("java android.content.Intent.putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://" + pngs[0] + "))", output);
-		Assert.Contains("java android.content.Intent.setType(image/jpeg)", output);
+		Assert.Contains("java android.content.Intent.setType(image/png)", output);
 		Assert.Contains("java com.unity3d.player.UnityPlayer.currentActivity.startActivity(android.content.Intent.createChooser(android.content.Intent, Share using))", output);
 		Assert.Equal(3, Play.Saved("spray"));
 

@@ -24,6 +24,11 @@ public class ToolTests {
 		Assert.False(zombie.GetComponent<ZombieController>().isDeath());
 		Play.Do("wait 60");
 		Assert.Equal(3, Play.Saved("electric"));
+
+		Play.Do("wait 20", "click Voltaire");
+		Play.Hold(Round.LiveZombies()[0].transform.position, KeyCode.Mouse1, 3);
+		Play.Do("wait 60");
+		Assert.Equal(2, Play.Saved("electric"));
 	}
 
 	[Fact]
@@ -50,6 +55,13 @@ public class ToolTests {
 		Play.Do("wait 40");
 		Assert.Equal(4, Play.Saved("bomb"));
 		Assert.Equal(Play.Find("Bomb").transform.position.y, Play.Find("Bomb").transform.FindChild("bomb").position.y);
+
+		Play.Open("level", 1, "bomb=1", "issound=2");
+		Play.Do("wait 30");
+		Play.Do("drag Bomb " + Play.At(Round.LiveZombies()[0].transform.position));
+		Assert.True(Play.Active("Bomb/effect"));
+		Play.Do("wait 5");
+		Assert.Empty(Round.LiveZombies());
 
 		Play.Open("level", 1, "bomb=0", "issound=2");
 		Play.Do("wait 30");

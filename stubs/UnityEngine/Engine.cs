@@ -75,6 +75,7 @@ namespace UnityEngine {
 					Call(b, "Update");
 				}
 			}
+			Input.EndFrame();
 		}
 
 		/// <summary>

@@ -16,6 +16,7 @@ namespace UnityEngine {
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 mousePosition;
 		public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> keysHeldBefore = new HashSet<KeyCode>();
 
 		public static int touchCount {
 			get { return touches.Length; }
@@ -27,6 +28,28 @@ namespace UnityEngine {
 
 		public static bool GetKey(KeyCode key) {
 			return keysHeld.Contains(key);
+		}
+
+		/// <summary>
+		/// True in the frame the key became held.
+		/// </summary>
+		public static bool GetKeyDown(KeyCode key) {
+			return keysHeld.Contains(key) && !keysHeldBefore.Contains(key);
+		}
+
+		/// <summary>
+		/// True in the frame the key stopped being held.
+		/// </summary>
+		public static bool GetKeyUp(KeyCode key) {
+			return !keysHeld.Contains(key) && keysHeldBefore.Contains(key);
+		}
+
+		/// <summary>
+		/// The engine calls this after each frame's scripts.
+		/// </summary>
+		internal static void EndFrame() {
+			keysHeldBefore.Clear();
+			keysHeldBefore.UnionWith(keysHeld);
 		}
 	}
 }
