@@ -1796,11 +1796,11 @@ public class GameManager : MonoBehaviour
                     {
                         if (state == GAMESTATE.PLAYING)
                         {
-                            // A zombie tap scores only with the finger tool and only when
-                            // isDeath() returns true.
+                            // A zombie tap scores only with the finger tool and only while the
+                            // zombie is alive.
                             if (hit.transform.tag.Equals("Zombie") && tool == TOOLSTATE.FINGER)
                             {
-                                if (hit.transform.GetComponent<ZombieController>().isDeath() == true)
+                                if (hit.transform.GetComponent<ZombieController>().isAlive() == true)
                                 {
                                     fingerprint.SetActive(true);
                                     fingerprint.transform.position = hit.transform.position;
@@ -1967,7 +1967,7 @@ public class GameManager : MonoBehaviour
                 {
                     if (hit.transform.tag.Equals("Zombie"))
                     {
-                        if (hit.transform.GetComponent<ZombieController>().isDeath() == true)
+                        if (hit.transform.GetComponent<ZombieController>().isAlive() == true)
                         {
                             fingerprint.SetActive(true);
                             fingerprint.transform.position = hit.transform.position;

@@ -80,7 +80,7 @@ public class ZombieController : MonoBehaviour {
 		}
 	}
 	
-	public bool isDeath()
+	public bool isAlive()
 	{
 		return isalive;
 	}

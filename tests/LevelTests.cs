@@ -58,7 +58,7 @@ public class LevelTests {
 		Play.Do("wait 20");
 		GameObject zombie = Round.LiveZombies()[0];
 		Play.Do("tap " + Play.At(zombie.transform.position));
-		Assert.False(zombie.GetComponent<ZombieController>().isDeath());
+		Assert.False(zombie.GetComponent<ZombieController>().isAlive());
 		Assert.Equal(15, Play.Saved("score"));
 		Assert.Equal("15", Play.Label(Play.Find("Score")));
 		Play.Do("tap " + Play.At(zombie.transform.position));

@@ -13,10 +13,10 @@ static class Round {
 	}
 
 	/// <summary>
-	/// Zombies still alive (isDeath is true while alive), on screen.
+	/// Zombies still alive, on screen.
 	/// </summary>
 	public static List<GameObject> LiveZombies() {
-		return Active("Zombie").Where(g => g.GetComponent<ZombieController>().isDeath() && g.transform.position.y < 4.8f).ToList();
+		return Active("Zombie").Where(g => g.GetComponent<ZombieController>().isAlive() && g.transform.position.y < 4.8f).ToList();
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ public class ToolTests {
 		string output = Play.Do("drag Voltaire " + Play.At(new Vector3(-3, zombie.transform.position.y - 0.3f, 0)));
 		Assert.Contains("sound electric", output);
 		Play.Do("wait 5");
-		Assert.False(zombie.GetComponent<ZombieController>().isDeath());
+		Assert.False(zombie.GetComponent<ZombieController>().isAlive());
 		Assert.Equal(3, Round.State(zombie, "zombiestate"));
 		Assert.Equal(4, Round.State(Play.Find("Voltaire"), "electricstate"));
 		Play.Do("wait 60");
@@ -21,7 +21,7 @@ public class ToolTests {
 		zombie = Round.LiveZombies()[0];
 		Assert.Contains("sound electric", Play.Do("rclick " + Play.At(zombie.transform.position)));
 		Play.Do("wait 2");
-		Assert.False(zombie.GetComponent<ZombieController>().isDeath());
+		Assert.False(zombie.GetComponent<ZombieController>().isAlive());
 		Play.Do("wait 60");
 		Assert.Equal(3, Play.Saved("electric"));
 
@@ -38,7 +38,7 @@ public class ToolTests {
 		GameObject zombie = Round.LiveZombies()[0];
 		Assert.Equal(1, Round.State(Play.Find("Voltaire"), "electricstate"));
 		Assert.DoesNotContain("sound electric", Play.Do("drag Voltaire " + Play.At(zombie.transform.position), "wait 5"));
-		Assert.True(zombie.GetComponent<ZombieController>().isDeath());
+		Assert.True(zombie.GetComponent<ZombieController>().isAlive());
 		Play.Do("wait 60");
 		Assert.Equal(0, Play.Saved("electric"));
 	}
@@ -69,7 +69,7 @@ public class ToolTests {
 		Assert.False(Play.Active("Bomb/bomb"));
 		zombie = Round.LiveZombies()[0];
 		Assert.DoesNotContain("sound bomb", Play.Do("drag Bomb " + Play.At(zombie.transform.position), "wait 5"));
-		Assert.True(zombie.GetComponent<ZombieController>().isDeath());
+		Assert.True(zombie.GetComponent<ZombieController>().isAlive());
 	}
 
 	[Fact]
@@ -80,7 +80,7 @@ public class ToolTests {
 		Vector3 p = zombie.transform.position;
 		Assert.Contains("sound spray", Play.Do("drag Spray " + Play.At(new Vector3(p.x + 0.67f, p.y + 1.3f - 0.3f, 0))));
 		Play.Do("wait 5");
-		Assert.False(zombie.GetComponent<ZombieController>().isDeath());
+		Assert.False(zombie.GetComponent<ZombieController>().isAlive());
 		Play.Do("wait 40");
 		Assert.Equal(1, Play.Saved("spray"));
 	}
