@@ -107,7 +107,7 @@ public class Bomb : MonoBehaviour {
 		this.setLabel(this.power);
 	}
 
-	public void setSlected(bool ison){
+	public void setSelected(bool ison){
 		this.isSelected = ison;
 		if(!ison){
 			anim.SetActive(false);
@@ -165,7 +165,7 @@ public class Bomb : MonoBehaviour {
 		
 	}
 
-	public bool isOnFired(){
+	public bool isOnFire(){
 		return isonfire;
 	}
 

@@ -1522,28 +1522,28 @@ public class GameManager : MonoBehaviour
     private void doDisableAll()
     {
         // Deselects all three tools so that at most one is selected after any do* call.
-        bomb.GetComponent<Bomb>().setSlected(false);
-        electric.GetComponent<Voltaire>().setSlected(false);
-        spray.GetComponent<Spray>().setSlected(false);
+        bomb.GetComponent<Bomb>().setSelected(false);
+        electric.GetComponent<Voltaire>().setSelected(false);
+        spray.GetComponent<Spray>().setSelected(false);
 
 
     }
-    public void doEelectric()
+    public void doElectric()
     {
         doDisableAll();
-        electric.GetComponent<Voltaire>().setSlected(true);
+        electric.GetComponent<Voltaire>().setSelected(true);
 
     }
     public void doBomb()
     {
         doDisableAll();
 
-        bomb.GetComponent<Bomb>().setSlected(true);
+        bomb.GetComponent<Bomb>().setSelected(true);
     }
     public void doSpray()
     {
         doDisableAll();
-        spray.GetComponent<Spray>().setSlected(true);
+        spray.GetComponent<Spray>().setSelected(true);
     }
 
     // ON || OF giao diện pause
@@ -1845,7 +1845,7 @@ public class GameManager : MonoBehaviour
 
                                 // Tool icons are matched by object name, not by tag.
                                 this.tool = TOOLSTATE.ELECTRIC;
-                                this.doEelectric();
+                                this.doElectric();
                             }
                             else if (hit.transform.name.Equals("Bomb"))
                             {

@@ -36,7 +36,7 @@ public class IngameMenu : MonoBehaviour {
 			GM.GetComponent<GameManager>().doReset();
 			break;
 		case MenuButton.ELECTRIC:
-			GM.GetComponent<GameManager>().doEelectric();
+			GM.GetComponent<GameManager>().doElectric();
 			break;
 		case MenuButton.BOMB:
 			GM.GetComponent<GameManager>().doBomb();

@@ -63,11 +63,11 @@ public class MapController : MonoBehaviour {
 		// The template is hidden only after all copies are made, so each copy starts from an
 		// active prefab state.
 		road.SetActive (false);
-		int selecetedLevel = PlayerPrefs.GetInt ("SELECTED_LEVEL");
+		int selectedLevel = PlayerPrefs.GetInt ("SELECTED_LEVEL");
 		// Unsaved or invalid levels fall back to level 1.
-		if (selecetedLevel < 1)
-			selecetedLevel = 1;
-		setSelectedNode (selecetedLevel - 1);
+		if (selectedLevel < 1)
+			selectedLevel = 1;
+		setSelectedNode (selectedLevel - 1);
 	}
 	/// <summary>
 	/// level is zero-based: level 7 gives road 1, slot 2, and the lookup searches that road for

@@ -84,7 +84,7 @@ public class Spray : MonoBehaviour {
 		setLabel(power);
 	}
 
-	public void setSlected(bool ison)
+	public void setSelected(bool ison)
 	{
 		isSelected = ison;
 		if (!ison) {
@@ -148,7 +148,7 @@ public class Spray : MonoBehaviour {
 		spray.SetActive (true);
 	}
 
-	public bool isOnFired()
+	public bool isOnFire()
 	{
 		return isonfire;
 	}

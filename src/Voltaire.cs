@@ -59,7 +59,7 @@ public class Voltaire : MonoBehaviour {
 
 
 
-	public void setSlected(bool ison)
+	public void setSelected(bool ison)
 	{
 		isSelected = ison;
 		if (!ison) {
@@ -155,7 +155,7 @@ public class Voltaire : MonoBehaviour {
 		anim.SetActive (true);		
 	}
 
-	public bool isOnFired()
+	public bool isOnFire()
 	{
 		return isonfire;
 	}

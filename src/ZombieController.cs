@@ -102,7 +102,7 @@ public class ZombieController : MonoBehaviour {
 	
 	private void checkElectric()
 	{
-		if(vt.isOnFired() && isalive)
+		if(vt.isOnFire() && isalive)
 		{
 			// The electric line kills any zombie within 0.5·sc of its height, whatever its x.
 			if(Mathf.Abs(y-vt.getY())<0.5f*sc)
@@ -117,7 +117,7 @@ public class ZombieController : MonoBehaviour {
 
 	private void checkBomb()
 	{
-		if(bom.isOnFired() && isalive)
+		if(bom.isOnFire() && isalive)
 		{
 			if(bom.isOnRadius( transform.position))
 			{
@@ -131,7 +131,7 @@ public class ZombieController : MonoBehaviour {
 
 	private void checkSpray()
 	{
-		if(sp.isOnFired() && isalive)
+		if(sp.isOnFire() && isalive)
 		{
 			if(sp.isOnRadius( transform.position))
 			{
