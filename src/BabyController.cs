@@ -25,11 +25,10 @@ public class BabyController : MonoBehaviour {
 	private float sc = 1;
 
 	private void Start () {
-		float w = 768;
-		float ww = Screen.width;
+		float defaultWidth = 768;
 		// Scale factor against a 768-pixel-wide screen. At 1536 pixels wide, sc = 2, so speed and
 		// bounds both double.
-		sc = ww/w;
+		sc = Screen.width/defaultWidth;
 
 		x = this.gameObject.transform.position.x;
 		y = this.gameObject.transform.position.y;

@@ -39,9 +39,8 @@ public class Bomb : MonoBehaviour {
 	/// </summary>
 	private void Awake(){
 		
-		float w = 768;
-		float ww = Screen.width;
-		sc = ww/w;
+		float defaultWidth = 768;
+		sc = Screen.width/defaultWidth;
 		
 		this.radius *= sc;
 

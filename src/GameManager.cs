@@ -139,11 +139,10 @@ public class GameManager : MonoBehaviour
     void Awake()
     {
 
-        float W = 768f;
-        float H = Screen.width;
+        float defaultWidth = 768f;
 
         // Example: a 1536 px wide screen gives sc = 2, and a 768 px one gives 1.
-        sc = H / W;
+        sc = Screen.width / defaultWidth;
 
 
         //Init score

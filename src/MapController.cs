@@ -31,10 +31,9 @@ public class MapController : MonoBehaviour {
 	float offsetY;
 	void Awake(){
 		float defaultWidth = 768;
-		float newWidth = Screen.width;
 		// Scale factor relative to a 768-pixel-wide layout; on a 1536-wide screen sc is 2, so
 		// pixel offsets and scroll limits double.
-		sc=(float)newWidth/(float)defaultWidth;
+		sc=Screen.width/defaultWidth;
 		// Pins the menu button 50 scaled pixels in from the top-right corner of the screen.
 		Vector3 about=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width-50*sc,Screen.height-50*sc,0));
 		menuBtn.transform.position=new Vector3(about.x,about.y,0);

@@ -31,9 +31,8 @@ public class Spray : MonoBehaviour {
 	
 		// sc scales world offsets by screen width against a 768-pixel reference. For example, a
 		// 1080-wide screen gives sc = 1080/768 ≈ 1.41.
-		float scr = 768;
-		float s =  Screen.width;
-		sc = s/scr;
+		float defaultWidth = 768;
+		sc = Screen.width/defaultWidth;
 
 		anim = transform.FindChild("anim").gameObject;
 		spray =  transform.FindChild("spray").gameObject;

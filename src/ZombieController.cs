@@ -34,9 +34,8 @@ public class ZombieController : MonoBehaviour {
 	void Start () {
 
 		// sc uses the same 768-pixel-width scaling as Spray, so distances match its hit box.
-		float scr = 768;
-		float s =  Screen.width;
-		sc = s/scr;
+		float defaultWidth = 768;
+		sc = Screen.width/defaultWidth;
 
 		x = gameObject.transform.position.x;
 		y = gameObject.transform.position.y;
