@@ -186,20 +186,20 @@ public class GameManager : MonoBehaviour
         bound = new Vector3(p1.x, p1.y, 0);
 
         //init heart
-        h1 = (GameObject)Instantiate(heart);
+        h1 = Instantiate(heart);
         // Hearts are children of this object and all start in state 1, full.
         h1.transform.parent = this.transform;
         h1.SetActive(true);
         h1.transform.position = new Vector3(p1.x, p1.y, 0);
         h1.gameObject.GetComponent<Heart>().setState(1);
 
-        h2 = (GameObject)Instantiate(heart);
+        h2 = Instantiate(heart);
         h2.transform.parent = this.transform;
         h2.SetActive(true);
         h2.transform.position = new Vector3(p2.x, p2.y, 0);
         h2.gameObject.GetComponent<Heart>().setState(1);
 
-        h3 = (GameObject)Instantiate(heart);
+        h3 = Instantiate(heart);
         h3.transform.parent = this.transform;
         h3.SetActive(true);
         h3.gameObject.GetComponent<Heart>().setState(1);
@@ -1580,7 +1580,7 @@ public class GameManager : MonoBehaviour
     {
         if (banner == null)
         {
-            banner = revmob.CreateBanner((RevMob.Position)RevMob.Position.TOP, 0, 0, Screen.width, (int)(150f*sc));
+            banner = revmob.CreateBanner(RevMob.Position.TOP, 0, 0, Screen.width, (int)(150f*sc));
         }
         banner.Show();
         this.state = GAMESTATE.WINLOSE;
@@ -1809,7 +1809,7 @@ public class GameManager : MonoBehaviour
                                     score += 5;
                                     scoreController.setScore(score);
                                     // A new coin effect is instantiated per hit and scaled by sc.
-                                    GameObject goxu = (GameObject)Instantiate(xu);
+                                    GameObject goxu = Instantiate(xu);
                                     goxu.transform.localScale = new Vector3(sc, sc, 1f);
                                     goxu.SetActive(true);
                                     goxu.transform.position = hit.transform.position;
@@ -1971,7 +1971,7 @@ public class GameManager : MonoBehaviour
                             fingerprint.SetActive(true);
                             fingerprint.transform.position = hit.transform.position;
                             hit.transform.GetComponent<ZombieController>().setAlive(false);
-                            GameObject goxu = (GameObject)Instantiate(xu);
+                            GameObject goxu = Instantiate(xu);
                             goxu.transform.localScale = new Vector3(sc, sc, 1f);
                             goxu.SetActive(true);
                             goxu.transform.position = hit.transform.position;

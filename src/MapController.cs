@@ -50,7 +50,7 @@ public class MapController : MonoBehaviour {
 	}
 	void doInit(){
 		for (int i=0; i<msize; i++) {
-			GameObject r=(GameObject)Instantiate(road);
+			GameObject r=Instantiate(road);
 			r.transform.name="ROAD_"+i;
 			r.transform.parent=transform;
 			// Roads are stacked 7.91 units apart, the same spacing used for scrolling in

@@ -19,10 +19,10 @@ public class PoolManager : MonoBehaviour {
 		babies = new GameObject[10];
 		for(int i=0;i<10;i++ )
 		{
-			z1[i] = Instantiate(zombie1) as GameObject;
-			z2[i] = Instantiate(zombie2) as GameObject;
-			z3[i] = Instantiate(zombie3) as GameObject;
-			babies[i] = Instantiate(baby) as GameObject;
+			z1[i] = Instantiate(zombie1);
+			z2[i] = Instantiate(zombie2);
+			z3[i] = Instantiate(zombie3);
+			babies[i] = Instantiate(baby);
 			z1[i].SetActive(false);
 			z2[i].SetActive(false);
 			z3[i].SetActive(false);

@@ -29,19 +29,19 @@ public class RoadController : MonoBehaviour {
 	/// Builds five nodes in fixed positions along one road segment.
 	/// </summary>
 	public void doInit(){
-		node1=(GameObject)Instantiate(anode);
+		node1=Instantiate(anode);
 		node1.transform.parent = transform;
 		node1.transform.localPosition = new Vector3(-0.94f,-3.2f,0);
-		node2=(GameObject)Instantiate(anode);
+		node2=Instantiate(anode);
 		node2.transform.parent = transform;
 		node2.transform.localPosition = new Vector3(1.57f,-3f,0);
-		node3=(GameObject)Instantiate(anode);
+		node3=Instantiate(anode);
 		node3.transform.parent = transform;
 		node3.transform.localPosition = new Vector3(1.57f,-1f,0);
-		node4=(GameObject)Instantiate(anode);
+		node4=Instantiate(anode);
 		node4.transform.parent = transform;
 		node4.transform.localPosition = new Vector3(-0.79f,-0.66f,0);
-		node5=(GameObject)Instantiate(anode);
+		node5=Instantiate(anode);
 		node5.transform.parent = transform;
 		node5.transform.localPosition = new Vector3(0.89f,1.6f,0);
 		node1.SetActive (true);
