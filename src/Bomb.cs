@@ -170,21 +170,13 @@ public class Bomb : MonoBehaviour {
 
 
 	public bool isOnRadius(Vector3 p){
-		bool ison = false;
 		// Distance uses x and y only. A point exactly on the radius does not count.
-		if(new Vector3(p.x-bomb.transform.position.x,p.y-bomb.transform.position.y,0).magnitude < this.radius){
-			ison = true;
-		}
-		return ison;
+		return new Vector3(p.x-bomb.transform.position.x,p.y-bomb.transform.position.y,0).magnitude < this.radius;
 	}
 
 
 	public bool isPower(){
-		bool ison = false;
-		if(this.power > 0){
-			ison = true;
-		}
-		return ison;
+		return this.power > 0;
 	}
 
 	

@@ -52,10 +52,7 @@ public class NodeController : MonoBehaviour {
 	/// </summary>
 	public bool isUnlocked()
 	{
-		bool tmp = false;
-		if(state > 0)
-			tmp = true;
-		return tmp;
+		return state > 0;
 	}
 	public void setState(int st)
 	{

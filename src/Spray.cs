@@ -158,24 +158,14 @@ public class Spray : MonoBehaviour {
 	/// </summary>
 	public bool isOnRadius(Vector3 p)
 	{
-		bool hit = false;
 		float dx = Mathf.Abs (p.x - anim.transform.position.x);
 		float dy = Mathf.Abs (p.y - anim.transform.position.y);
-		if(dx < 2.2f*sc && dy <1.0f*sc)
-		{
-			hit = true;
-		}
-		return hit;
+		return dx < 2.2f*sc && dy <1.0f*sc;
 	}
 
 	public bool isPower()
 	{
-		bool ison = false;
-		if(power >0 )
-		{
-			ison = true;
-		}
-		return ison;
+		return power >0;
 	}
 	
 	/// <summary>

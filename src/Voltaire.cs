@@ -162,12 +162,7 @@ public class Voltaire : MonoBehaviour {
 
 	public bool isPower()
 	{
-		bool ison = false;
-		if(power >0)
-		{
-			ison = true;
-		}
-		return ison;
+		return power >0;
 	}
 
 	/// <summary>

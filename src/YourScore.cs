@@ -32,7 +32,6 @@ public class YourScore : MonoBehaviour {
 	public AudioClip buttonSound;
 
 	Texture2D logo;
-	Texture2D newtex;
 
 	bool isphotosaved;
 	string photopath = string.Empty;
@@ -351,10 +350,8 @@ public class YourScore : MonoBehaviour {
 			return;
 		}
 		
-		newtex = logo;
-		
 		// EncodeToPNG needs the logo texture to be readable.
-		byte[] bytes = newtex.EncodeToPNG();			
+		byte[] bytes = logo.EncodeToPNG();			
 		// The file name is the local time down to the second, and the file goes under
 		// persistentDataPath.
 		photopath = System.IO.Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
@@ -380,7 +377,7 @@ public class YourScore : MonoBehaviour {
 		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");		
 		
-		AndroidJavaObject jChooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, string.Format("Share using"));
+		AndroidJavaObject jChooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share using");
 		// This hands off to the Android chooser and returns without waiting for the share to
 		// finish.
 		currentActivity.Call("startActivity", jChooser);
