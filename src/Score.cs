@@ -4,14 +4,14 @@ public class Score : MonoBehaviour {
 	public GameObject number;
 	private GameObject label;
 	private int score = 1;
-	NumberController numm;
+	NumberController numberController;
 	public Score(){
 	}
 	void Awake ()
 	{
 		// Reads 0 if no score was ever saved. The number reference must be set before Awake runs.
 		score = PlayerPrefs.GetInt("score");
-		numm = number.GetComponent<NumberController>();
+		numberController = number.GetComponent<NumberController>();
 		setLabel(score);
 	}
 	public void setScore(int sc)
@@ -27,7 +27,7 @@ public class Score : MonoBehaviour {
 		{
 			Destroy(label);
 		}
-		label = numm.getNumber(num,0.4f);
+		label = numberController.getNumber(num,0.4f);
 		label.transform.parent = transform;
 		label.transform.localPosition = new Vector3(0.7f,0f,0f);
 		label.transform.localScale = new Vector3(0.5f,0.5f,1f);
