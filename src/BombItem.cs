@@ -21,12 +21,12 @@ public class BombItem : MonoBehaviour {
 	/// <summary>
 	/// Does not clamp or save; only addPower writes the count back to PlayerPrefs.
 	/// </summary>
-	public void setPower(int lv){
-		bombpower = lv;
+	public void setPower(int power){
+		bombpower = power;
 		setLabel(bombpower);
 	}
-	public void addPower(int lv){
-		bombpower += lv;
+	public void addPower(int power){
+		bombpower += power;
 		if(bombpower < 0){
 			bombpower = 0;
 		}

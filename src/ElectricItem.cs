@@ -21,12 +21,12 @@ public class ElectricItem : MonoBehaviour {
 	/// <summary>
 	/// Unlike addPower, this neither clamps nor saves the value.
 	/// </summary>
-	public void setPower(int lv){
-		electricpower = lv;
+	public void setPower(int power){
+		electricpower = power;
 		setLabel(electricpower);
 	}
-	public void addPower(int lv){
-		electricpower += lv;
+	public void addPower(int power){
+		electricpower += power;
 		if(electricpower < 0){
 			electricpower = 0;
 		}

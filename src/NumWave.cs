@@ -17,9 +17,9 @@ public class NumWave : MonoBehaviour {
 	{
 		time = 0;
 	}
-	public void setNumwave(int lv)
+	public void setNumwave(int waves)
 	{
-		wave = lv;
+		wave = waves;
 		setLabel(wave);
 	}
 	public void setPosition(Vector3 p)

@@ -21,16 +21,16 @@ public class SprayItem : MonoBehaviour {
 	/// <summary>
 	/// Clamps and saves on every call, so setPower and addPower both write to PlayerPrefs.
 	/// </summary>
-	public void setPower(int lv){
-		spraypower = lv;
+	public void setPower(int power){
+		spraypower = power;
 		if(spraypower < 0){
 			spraypower = 0;
 		}
 		PlayerPrefs.SetInt("spray",spraypower);
 		setLabel(spraypower);
 	}
-	public void addPower(int lv){
-		spraypower += lv;
+	public void addPower(int power){
+		spraypower += power;
 		if(spraypower < 0){
 			spraypower = 0;
 		}

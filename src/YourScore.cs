@@ -59,9 +59,9 @@ public class YourScore : MonoBehaviour {
 		logo = GameObject.Find("Logo").GetComponent<SpriteRenderer>().sprite.texture;
 	}
 	
-	public void setScore(int lv)
+	public void setScore(int sc)
 	{
-		score = lv;
+		score = sc;
 		setLabel (score);
 	}
 
