@@ -35,8 +35,8 @@ public class MapController : MonoBehaviour {
 		// pixel offsets and scroll limits double.
 		sc=Screen.width/defaultWidth;
 		// Pins the menu button 50 scaled pixels in from the top-right corner of the screen.
-		Vector3 about=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width-50*sc,Screen.height-50*sc,0));
-		menuBtn.transform.position=new Vector3(about.x,about.y,0);
+		Vector3 menuBtnPosition=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width-50*sc,Screen.height-50*sc,0));
+		menuBtn.transform.position=new Vector3(menuBtnPosition.x,menuBtnPosition.y,0);
 		x = gameObject.transform.position.x;
 		y = gameObject.transform.position.y;
 		z = gameObject.transform.position.z;
